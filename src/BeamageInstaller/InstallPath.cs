@@ -1,0 +1,6 @@
+namespace CameraInstaller
+{
+    public class InstallPath
+    {
+    }
+}
