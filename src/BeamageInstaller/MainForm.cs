@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -497,6 +498,7 @@ namespace BeamageInstaller
             return false;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private bool IsSoftwareInstalled(string softwareName)
         {
             bool isInstalled = false;
@@ -1375,6 +1377,7 @@ namespace BeamageInstaller
             }
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private void UnistallSoftware(string softwareName)
         {
             string uninstallKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall";
