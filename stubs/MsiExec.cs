@@ -16,7 +16,7 @@ class MsiExec
 
         using (RegistryKey uninstall = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall", true))
         {
-            if (uninstall == null || Array.IndexOf(uninstall.GetSubKeyNames(), args[1].ToLowerInvariant()) < 0)
+            if (uninstall == null || uninstall.OpenSubKey(args[1]) == null)
             {
                 Console.Error.WriteLine("Product " + args[1] + " is not installed.");
                 return 1605;
