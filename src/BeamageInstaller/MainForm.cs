@@ -53,6 +53,8 @@ namespace BeamageInstaller
         private List<InformationSoftware> infoSoftwareList = new List<InformationSoftware>();
 
         private int lastValueProgBar = 0;
+        private Thread hiloDrivers;
+        private bool isDriverInstalled = false;
         #endregion
 
         #region CONSTRUCTORES Y FUNCIONES WINDOWS FORMS
@@ -296,6 +298,7 @@ namespace BeamageInstaller
                 string infPath = Path.Combine(tempDir, arch, "cyusb3.inf");
                 
                 bool isSuccess = RunDriverInstaller(extractedDriverInstaller, infPath);
+                isDriverInstalled = isSuccess;
 
                 if (isOnClickButton && isSuccess)
                 {
@@ -586,7 +589,7 @@ namespace BeamageInstaller
 
         private void StartSoftwareAfterInstallation()
         {
-            string url = "http://downloads.example/dwl/software/Beamage_Installer/Redistributable/VC_redist.x86.exe";
+            string url = "https://downloads.example/dwl/software/Beamage_Installer/Redistributable/VC_redist.x86.exe";
             string destinationPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "VC_redist.x86.exe");
             string textDoc = "BEAMAGE, in the User Manual (Appendix D - download link),";
             string msg = "This installation needs the Microsoft Visual C++ Redistributable for (x86) installed on the PC. Please install it before continuing.\n" +
@@ -829,6 +832,7 @@ namespace BeamageInstaller
 
         private void ProcessDriverCameraInstall(bool isOnClickButton)
         {
+            isDriverInstalled = false;
             if (isOnClickButton)
             {
                 UpdateProgressBar(0);
@@ -843,7 +847,7 @@ namespace BeamageInstaller
 
             // Determine architecture-specific VC_redist URL
             string architecture = Environment.Is64BitOperatingSystem ? "x64" : "x86";
-            string url = $"http://downloads.example/dwl/software/Beamage_Installer/Redistributable/VC_redist.{architecture}.exe";
+            string url = $"https://downloads.example/dwl/software/Beamage_Installer/Redistributable/VC_redist.{architecture}.exe";
             string destinationPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), $"VC_redist.{architecture}.exe");
             string textDoc = "BEAMAGE, in the User Manual (Appendix D - download link),";
             string msg = "This installation needs the Microsoft Visual C++ Redistributable for ({0}) installed on the PC. Please install it before continuing.\n" +
@@ -864,9 +868,12 @@ namespace BeamageInstaller
                     }
 
                     MessageBox.Show(message, "Installation error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    SetLabel(labelSoftwareName, "", 342, 55);
-                    SetLabel(labelCurrentProcess, "", 329, 332);
-                    UpdateProgressBar(0);
+                    if (isOnClickButton)
+                    {
+                        SetLabel(labelSoftwareName, "", 342, 55);
+                        SetLabel(labelCurrentProcess, "", 329, 332);
+                        UpdateProgressBar(0);
+                    }
                     return;
                 }
                 else
@@ -914,6 +921,7 @@ namespace BeamageInstaller
             return downloadSuccess;
         }
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private bool IsVersionUpdate()
         {
             if (infoSoftwareList.Count > 0)
@@ -945,7 +953,8 @@ namespace BeamageInstaller
         private void ButtonInstallAll_Click(object sender, EventArgs e)
         {
             ButtonInstallPCBeam_Click(sender, e);
-            if (IsSoftwareInstalled(shortNameSoftwareToSearch))
+            hiloDrivers.Join();
+            if (IsSoftwareInstalled(shortNameSoftwareToSearch) && IsVersionUpdate() && isDriverInstalled)
             {
                 SetLabel(labelSoftwareName, "Done!", 372, 55);
                 SetLabel(labelCurrentProcess, (softwarePcBeamName.Substring(pcBeamage.IndexOf("P")).Replace(".exe", "")) + " and Camera Drivers\nhave been installed!", 221, 335);
@@ -958,7 +967,7 @@ namespace BeamageInstaller
             lastValueProgBar = 0;
             UpdateProgressBar(0);
 
-            Thread hiloDrivers = new Thread(new ThreadStart(() => ProcessDriverCameraInstall(false)));
+            hiloDrivers = new Thread(new ThreadStart(() => ProcessDriverCameraInstall(false)));
             hiloDrivers.Start();
             SetLabel(labelSoftwareName, (softwarePcBeamName.Substring(pcBeamage.IndexOf("P")).Replace(".exe", "")), 316, 55);
             SetLabel(labelCurrentProcess, "Please wait...", 349, 332);

@@ -120,6 +120,20 @@ namespace BeamageInstaller.Tests
         }
 
         [Fact]
+        public void InstallAllWithoutTheX64RedistributableKeepsTheInstallAndClaimsNoDrivers()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(Uninstall + @"\VC_redist.x64");
+            ShowForm();
+
+            Find<Button>("buttonInstallAll").PerformClick();
+
+            Assert.Contains("Redistributable for (x64)", Assert.Single(messages));
+            Assert.Equal("Done!", Find<Label>("labelSoftwareName").Text);
+            Assert.Equal(BeamPro + " has been installed!", Find<Label>("labelCurrentProcess").Text);
+            Assert.Equal(100, Find<CircularProgressBar>("circularProgressBar").Value);
+        }
+
+        [Fact]
         public void CtrlShiftIRunsTheManualInstallation()
         {
             ShowForm();
@@ -209,17 +223,21 @@ namespace BeamageInstaller.Tests
             form.Show();
             Application.DoEvents();
 
-            // Closes each message box the program shows and keeps its text
-            Timer closer = new Timer { Interval = 200 };
-            closer.Tick += (sender, e) =>
+            // Closes each message box the program shows, on the thread that shows it, and keeps its text
+            System.Threading.Timer closer = new System.Threading.Timer(state =>
             {
-                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form && f.IsHandleCreated).ToList())
                 {
-                    messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open));
-                    open.Close();
+                    open.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        if (open.Visible)
+                        {
+                            messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open));
+                            open.Close();
+                        }
+                    }));
                 }
-            };
-            closer.Start();
+            }, null, 200, 200);
             form.Disposed += (sender, e) => closer.Dispose();
         }
 
